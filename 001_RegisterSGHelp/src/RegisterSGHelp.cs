@@ -108,7 +108,6 @@ namespace RegisterSGHelp
 					foreach ( Process theprocess in Process.GetProcessesByName("InnovaHxReg") )
 					{
 						theprocess.WaitForExit();
-						theprocess.CloseMainWindow();
 					}
 					Console.WriteLine("");
 				}
