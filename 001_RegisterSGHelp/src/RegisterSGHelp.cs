@@ -101,10 +101,10 @@ namespace RegisterSGHelp
 					Console.Write("InnovaHxReg.exe /QA " + switches + commands[ii]);
 					ProcessStartInfo startInfo = new ProcessStartInfo("InnovaHxReg.exe", switches + commands[ii]);
 					startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-					Process.Start(startInfo);
+					Process.Start(startInfo).WaitForExit();
 
-					// Process.Start's result is not used; instead every running InnovaHxReg
-					// instance is waited on, so each command finishes before the next starts.
+					// The started process is waited on, then every other running InnovaHxReg
+					// instance, so each command finishes before the next starts.
 					foreach ( Process theprocess in Process.GetProcessesByName("InnovaHxReg") )
 					{
 						theprocess.WaitForExit();
