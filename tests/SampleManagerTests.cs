@@ -26,6 +26,7 @@ namespace Tests
             Assert.Equal(@"Documentation\ChartingPage.html", manager.GetSampleCategory("ChartingCategory").DocPath);
             Assert.Same(range, manager.GetSampleCategory("RangeCategory"));
             Assert.Same(range, manager.FindCategory(typeof(RangeCategory)));
+            Assert.Null(manager.GetSampleCategory("NoSuchCategory"));
         }
 
         [Fact]

@@ -94,7 +94,9 @@ namespace InstallToolboxControls
                     try
                     {
                         // Create a temporary solution
-                        string name = Path.GetFileNameWithoutExtension(Path.GetTempFileName());
+                        string tempFile = Path.GetTempFileName();
+                        string name = Path.GetFileNameWithoutExtension(tempFile);
+                        File.Delete(tempFile);
                         string path = String.Format("{0}{1}", Path.GetTempPath(), name);
 
                         Solution2 sln = dte.Solution as Solution2;
@@ -145,8 +147,10 @@ namespace InstallToolboxControls
                         }
                         finally
                         {
-                            // Close the temporary solution
+                            // Close the temporary solution and delete its throwaway project folder
                             dte.Solution.Close(false);
+                            if (Directory.Exists(path))
+                                Directory.Delete(path, true);
                         }
                     }
                     finally
@@ -171,30 +175,35 @@ namespace InstallToolboxControls
                     Type comType = Type.GetTypeFromProgID(vsTypes[i]);
                     DTE dte = (DTE)Activator.CreateInstance(comType, true);
 
-                    // Get the Toolbox's Object
-                    Window w = dte.Windows.Item(EnvDTE.Constants.vsWindowKindToolbox);
-                    EnvDTE.ToolBox toolbox = (EnvDTE.ToolBox)w.Object;
-
-                    // An empty catch that also hides a missing tab, so unregistering is a no-op
-                    // when nothing was installed.
                     try
                     {
-                        // Remove the tab
-                        ToolBoxTab tbt = toolbox.ToolBoxTabs.Item(TabName);
+                        // Get the Toolbox's Object
+                        Window w = dte.Windows.Item(EnvDTE.Constants.vsWindowKindToolbox);
+                        EnvDTE.ToolBox toolbox = (EnvDTE.ToolBox)w.Object;
 
-                        if (tbt != null)
+                        // An empty catch that also hides a missing tab, so unregistering is a no-op
+                        // when nothing was installed.
+                        try
                         {
-                            tbt.Activate();
-                            tbt.Delete();
+                            // Remove the tab
+                            ToolBoxTab tbt = toolbox.ToolBoxTabs.Item(TabName);
+
+                            if (tbt != null)
+                            {
+                                tbt.Activate();
+                                tbt.Delete();
+                            }
+                        }
+                        catch
+                        {
                         }
                     }
-                    catch
+                    finally
                     {
+                        // Quit runs even when the lookup above throws, so the started IDE
+                        // instance is not left running.
+                        dte.Quit();
                     }
-
-                    // Quit runs only when the lookup above succeeds, because this method has no
-                    // finally around it.
-                    dte.Quit();
                 }
                 catch (Exception exception)
                 {

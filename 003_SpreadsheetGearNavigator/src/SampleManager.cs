@@ -51,7 +51,7 @@ namespace SpreadsheetGearNavigator
                 string fullname = "SpreadsheetGearNavigator." + name;
                 Type type = Type.GetType(fullname);
                 sampleCategory = FindCategory(type);
-                if (sampleCategory == null)
+                if (sampleCategory == null && type != null)
                 {
                     ConstructorInfo[] constructorInfoArray = type.GetConstructors();
                     // Invoke(null) passes no arguments, so the first public constructor must take
