@@ -24,7 +24,7 @@ namespace SpreadsheetGearNavigator
         {
             for (int i=0; i<_sampleCategories.Count; ++i)
             {
-                ISampleCategory sampleCategory = (ISampleCategory)_sampleCategories[i];
+                ISampleCategory sampleCategory = _sampleCategories[i];
                 if (sampleCategory.GetType() == type)
                     return sampleCategory;
             }
@@ -35,7 +35,7 @@ namespace SpreadsheetGearNavigator
         {
             for (int i=0; i<_sampleControls.Count; ++i)
             {
-                UserControl sampleControl = (UserControl)_sampleControls[i];
+                UserControl sampleControl = _sampleControls[i];
                 if (sampleControl.GetType() == type)
                     return sampleControl;
             }
