@@ -35,7 +35,7 @@ namespace RegisterSGHelp
 					Console.WriteLine("If option is not specified, help is registered");
 					return;
 				}
-				Worker.RegisterSGToolBox(register);
+				Worker.RegisterHelp(register);
 			}
 			catch (Exception exception)
 			{
@@ -46,7 +46,7 @@ namespace RegisterSGHelp
 
 		internal class Worker
 		{
-			internal static void RegisterSGToolBox(bool register)
+			internal static void RegisterHelp(bool register)
 			{
 				string[] commands = new string[]
 				{
