@@ -140,10 +140,10 @@ namespace InstallToolboxControls
                             tbt.Activate();
 
                             // Get the control's location and add it
-                            string val = typeof(SpreadsheetGear.Windows.Forms.WorkbookView).Assembly.Location;
+                            string assemblyPath = typeof(SpreadsheetGear.Windows.Forms.WorkbookView).Assembly.Location;
                             // Adds every component in the assembly that holds WorkbookView, loaded
                             // from the path this process itself resolved, under the tab's name.
-                            tbt.ToolBoxItems.Add(TabName, val, vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
+                            tbt.ToolBoxItems.Add(TabName, assemblyPath, vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
                         }
                         finally
                         {
